@@ -1,0 +1,78 @@
+#region usings
+
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+
+#endregion
+
+namespace PELVEDEX
+{
+    public static class cParameter
+    {
+        #region Fields
+
+        public static DataSet DataSet
+        {
+            get
+            {
+                init();
+                return _DataSet;
+            }
+            set { _DataSet = value; }
+        }
+
+        private static DataSet _DataSet;
+
+        private static string _xsdPath = string.Empty;
+        private static string _xsdFile = @"parameter.xsd";
+
+        private static string _xmlPath = string.Empty;
+        private static string _xmlFile = @"parameter.xml";
+
+        #endregion Fields
+
+        #region Methods
+
+        public static void save()
+        {
+            // Writes to the path set by init, so init must have run first.
+            _DataSet.WriteXml(_xmlPath);
+        }
+
+        public static void init()
+        {
+            _xsdPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _xsdFile);
+            _xmlPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _xmlFile);
+
+            // The file is read only once; later calls only recompute the paths.
+            if (_DataSet == null)
+            {
+                _DataSet = new DataSet();
+                // The schema is read before the data so column types come from the xsd.
+                _DataSet.ReadXmlSchema(_xsdPath);
+                _DataSet.ReadXml(_xmlPath);
+            }
+        }
+
+        public static string getProgrammVariable(string Variablenname_)
+        {
+            try
+            {
+                // Single quotes are doubled so a name containing one stays inside the filter
+                // literal; a null name becomes an empty filter value and matches no row.
+                DataRow[] dataRows = DataSet.Tables[0].Select("variablenname = '" + (Variablenname_ ?? string.Empty).Replace("'", "''") + "'");
+                // Only the first matching row is read; no match throws and the catch returns empty
+                // text.
+                return dataRows[0]["wert"].ToString() ?? string.Empty;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        #endregion Methods
+    }
+}
