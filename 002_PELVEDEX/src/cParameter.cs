@@ -9,37 +9,13 @@ using System.Windows.Forms;
 
 namespace PELVEDEX
 {
-    public static class cParameter
+    public static partial class cParameter
     {
         #region Fields
-
-        public static DataSet DataSet
-        {
-            get
-            {
-                init();
-                return _DataSet;
-            }
-            set { _DataSet = value; }
-        }
-
-        private static DataSet _DataSet;
-
-        private static string _xsdPath = string.Empty;
-        private static string _xsdFile = @"parameter.xsd";
-
-        private static string _xmlPath = string.Empty;
-        private static string _xmlFile = @"parameter.xml";
 
         #endregion Fields
 
         #region Methods
-
-        public static void save()
-        {
-            // Writes to the path set by init, so init must have run first.
-            _DataSet.WriteXml(_xmlPath);
-        }
 
         public static void init()
         {

@@ -9,7 +9,7 @@ namespace PELVEDEX {
     /// <summary>
     /// Allgemeine und programmbezogene Parameter
     /// </summary>
-    static public class cParameter {
+    static public partial class cParameter {
 
         #region Fields
         static DataSet _DataSet;
