@@ -56,6 +56,13 @@ namespace PELVEDEX.Tests {
             dataSet.Save(loaded);
 
             Assert.Equal("Zeile", new cDataSetXML().Load().Tables[0].Rows[0]["text"]);
+            // Erneutes Laden liest die Zeilen nicht doppelt ein.
+            Assert.Single(dataSet.Load().Tables[0].Rows);
+            // Gespeichert wird das übergebene DataSet.
+            DataSet other = loaded.Clone();
+            other.Tables[0].Rows.Add("Andere");
+            dataSet.Save(other);
+            Assert.Equal("Andere", new cDataSetXML().Load().Tables[0].Rows[0]["text"]);
 
             cParameter.SetProgrammVariable("xsdPath", "", true);
             Assert.ThrowsAny<Exception>(() => new cDataSetXML().Load());

@@ -22,13 +22,21 @@ namespace PELVEDEX
             _xsdPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _xsdFile);
             _xmlPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _xmlFile);
 
-            // The file is read only once; later calls only recompute the paths.
+            // The file is read until a read succeeds; later calls only recompute the paths.
             if (_DataSet == null)
             {
-                _DataSet = new DataSet();
-                // The schema is read before the data so column types come from the xsd.
-                _DataSet.ReadXmlSchema(_xsdPath);
-                _DataSet.ReadXml(_xmlPath);
+                try
+                {
+                    _DataSet = new DataSet();
+                    // The schema is read before the data so column types come from the xsd.
+                    _DataSet.ReadXmlSchema(_xsdPath);
+                    _DataSet.ReadXml(_xmlPath);
+                }
+                catch (Exception)
+                {
+                    _DataSet = null;
+                    throw;
+                }
             }
         }
 

@@ -24,6 +24,8 @@ namespace PELVEDEX {
         public DataSet Load() {
             // Uses the path stored under this name plus "_" and the computer name. If that setting
             // is missing the path is empty, and the schema read fails.
+            // Rows of an earlier Load are removed first, so a second Load does not add them again.
+            _DataSet.Clear();
             _DataSet.ReadXmlSchema(_xsdPath);
             // The data file is optional. Without it the schema's tables are returned with no rows.
             if (System.IO.File.Exists(_xmlPath)) {
@@ -39,7 +41,7 @@ namespace PELVEDEX {
         /// </summary>
         /// <param name="DataSet_"></param>
         public void Save(DataSet DataSet_) {
-            _DataSet.WriteXml(_xmlPath);
+            DataSet_.WriteXml(_xmlPath);
         }
         #endregion Methods
     }

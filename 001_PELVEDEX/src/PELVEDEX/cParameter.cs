@@ -29,7 +29,7 @@ namespace PELVEDEX {
         /// </summary>
         public static DataSet DataSet {
             get {
-                // Reading this property always calls Load. Only the first call reads the files, so
+                // Reading this property always calls Load. Only the first successful call reads the files, so
                 // later reads return the cached set without reading the file again.
                 Load();
                 return _DataSet;
@@ -61,9 +61,16 @@ namespace PELVEDEX {
             // Both the schema and the data file must exist here, or the read throws. Callers
             // reading through the DataSet property see that exception.
             if (_DataSet == null) {
-                _DataSet = new DataSet();
-                _DataSet.ReadXmlSchema(_xsdPath);
-                _DataSet.ReadXml(_xmlPath);
+                try {
+                    _DataSet = new DataSet();
+                    _DataSet.ReadXmlSchema(_xsdPath);
+                    _DataSet.ReadXml(_xmlPath);
+                }
+                catch (Exception) {
+                    // A failed read keeps no set, so the next call reads the files again.
+                    _DataSet = null;
+                    throw;
+                }
             }
         }
 
@@ -114,11 +121,12 @@ namespace PELVEDEX {
                 else {
                     drr[0]["wert"] = Wert_;
                 }
-                // Every change writes the whole file at once. Any exception here is swallowed, so
-                // the caller is not told that the value was not stored.
+                // Every change writes the whole file at once. Any exception here is passed on, so
+                // the caller is told that the value was not stored.
                 Save();
             }
             catch (Exception) {
+                throw;
             }
         }
 
