@@ -110,24 +110,19 @@ namespace PELVEDEX {
         public static void SetProgrammVariable(string Variablenname_, string Wert_, bool local_ = false) {
             setVariablenname(Variablenname_, local_);
 
-            try {
-                DataRow[] drr = DataSet.Tables[0].Select("variablenname = '" + (_Variablenname ?? string.Empty).Replace("'", "''") + "'");
-                if (drr.Count() == 0) {
-                    DataRow newRow = DataSet.Tables[0].NewRow();
-                    newRow["variablenname"] = _Variablenname;
-                    newRow["wert"] = Wert_;
-                    DataSet.Tables[0].Rows.Add(newRow);
-                }
-                else {
-                    drr[0]["wert"] = Wert_;
-                }
-                // Every change writes the whole file at once. Any exception here is passed on, so
-                // the caller is told that the value was not stored.
-                Save();
+            DataRow[] drr = DataSet.Tables[0].Select("variablenname = '" + (_Variablenname ?? string.Empty).Replace("'", "''") + "'");
+            if (drr.Count() == 0) {
+                DataRow newRow = DataSet.Tables[0].NewRow();
+                newRow["variablenname"] = _Variablenname;
+                newRow["wert"] = Wert_;
+                DataSet.Tables[0].Rows.Add(newRow);
             }
-            catch (Exception) {
-                throw;
+            else {
+                drr[0]["wert"] = Wert_;
             }
+            // Every change writes the whole file at once. Any exception here is passed on, so
+            // the caller is told that the value was not stored.
+            Save();
         }
 
         /// <summary>
